@@ -3,9 +3,11 @@ using UnityEngine;
 [RequireComponent(typeof(TextMesh))]
 public class RisingText : MonoBehaviour {
 	
-	Vector3 crds_delta;
+	// Defaults for a text that nobody sets up: it rises 1 unit a second and fades over 2 seconds.
+	// setup replaces them, and Start, which runs later, leaves them as they are.
+	Vector3 crds_delta = new Vector3(0, 1, 0);
 	float alpha;
-	float life_loss;
+	float life_loss = 0.5f;
 	Camera cam;
 	public Color color = Color.white;
 
@@ -23,8 +25,6 @@ public class RisingText : MonoBehaviour {
 	void Start () {
 		alpha = 1;
 		cam = GameObject.Find ("Main Camera").GetComponent<Camera> ();
-		crds_delta = new Vector3(0, 1, 0);
-		life_loss = 0.5f;
 
 	}
 	
