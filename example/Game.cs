@@ -59,8 +59,8 @@ public static class Game
 		s.OptionScreen = Hidden("OptionScreen");
 		s.TargetScreen = Hidden("TargetScreen");
 		s.BowArrowScreen = Hidden("BowArrowScreen");
-		s.targetselectbuttons = Enumerable.Range(1, 5).Select(i => new GameObject("targetselect" + i)).ToArray();
-		s.bowarrowselectbuttons = Enumerable.Range(1, 5).Select(i => new GameObject("bowarrowselect" + i)).ToArray();
+		s.targetselectbuttons = Buttons("targetselect");
+		s.bowarrowselectbuttons = Buttons("bowarrowselect");
 		new GameObject("GooglePlay").AddComponent<GooglePlay_script>();
 		new GameObject("Rate").AddComponent<Rate>();
 		PlayerLoop.Frame();
@@ -69,7 +69,9 @@ public static class Game
 
 	static T Add<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
 	static Sprite Art(string name) => new Sprite { name = name };
-	static Sprite[] Arts(string name) => Enumerable.Range(1, 5).Select(i => Art(name + i)).ToArray();
+	static Sprite[] Arts(string name) => FiveOf(i => Art(name + i));
+	static GameObject[] Buttons(string name) => FiveOf(i => new GameObject(name + i));
+	static T[] FiveOf<T>(Func<int, T> make) => Enumerable.Range(1, 5).Select(make).ToArray();
 
 	static GameObject Hidden(string name)
 	{
