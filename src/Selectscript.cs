@@ -62,7 +62,7 @@ public class Selectscript : MonoBehaviour
 	/// The bow-and-arrow set currently shown while browsing, from 1 to 5, kept apart from the saved
 	/// "bowarrowpref" in the same way as current.
 	/// </summary>
-	int current2 = 0;
+	int currentbow = 0;
 	public Button Left;
 	public Button Right;
 	public Button bowLeft;
@@ -124,14 +124,14 @@ public class Selectscript : MonoBehaviour
 		if (PlayerPrefs.HasKey("bowarrowpref"))
 		{
 			BowArrowSelect(PlayerPrefs.GetInt("bowarrowpref"));
-			current2 = PlayerPrefs.GetInt("bowarrowpref");
+			currentbow = PlayerPrefs.GetInt("bowarrowpref");
 		}
 		else
 		{
 			// First launch: set 1 is saved as the default, the same as for the target.
 			PlayerPrefs.SetInt("bowarrowpref", 1);
 			BowArrowSelect(PlayerPrefs.GetInt("bowarrowpref"));
-			current2 = PlayerPrefs.GetInt("bowarrowpref");
+			currentbow = PlayerPrefs.GetInt("bowarrowpref");
 		}
 		StopCoroutine(Splash());
 		StartCoroutine(Splash());
@@ -179,7 +179,7 @@ public class Selectscript : MonoBehaviour
 		if (PlayerPrefs.HasKey("bowarrowpref"))
 		{
 			BowArrowSelect(PlayerPrefs.GetInt("bowarrowpref"));
-			current2 = PlayerPrefs.GetInt("bowarrowpref");
+			currentbow = PlayerPrefs.GetInt("bowarrowpref");
 		}
 		OptionScreen.SetActive(true);
 	}
@@ -571,8 +571,8 @@ public class Selectscript : MonoBehaviour
 	/// </summary>
 	public void Leftbutton_bow()
 	{
-		current2--;
-		switch (current2)
+		currentbow--;
+		switch (currentbow)
 		{
 			case 1:
 				bowarrowselectbuttons[0].SetActive(true);
@@ -580,7 +580,7 @@ public class Selectscript : MonoBehaviour
 				bowarrowselectbuttons[2].SetActive(false);
 				bowarrowselectbuttons[3].SetActive(false);
 				bowarrowselectbuttons[4].SetActive(false);
-				if (current2 == PlayerPrefs.GetInt("bowarrowpref"))
+				if (currentbow == PlayerPrefs.GetInt("bowarrowpref"))
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				}
@@ -588,7 +588,7 @@ public class Selectscript : MonoBehaviour
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 0);
 				}
-				// At the first set bowLeft is disabled, which keeps current2 at 1 or above.
+				// At the first set bowLeft is disabled, which keeps currentbow at 1 or above.
 				bowLeft.interactable = false;
 				bowright.interactable = true;
 				break;
@@ -598,7 +598,7 @@ public class Selectscript : MonoBehaviour
 				bowarrowselectbuttons[2].SetActive(false);
 				bowarrowselectbuttons[3].SetActive(false);
 				bowarrowselectbuttons[4].SetActive(false);
-				if (current2 == PlayerPrefs.GetInt("bowarrowpref"))
+				if (currentbow == PlayerPrefs.GetInt("bowarrowpref"))
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				}
@@ -615,7 +615,7 @@ public class Selectscript : MonoBehaviour
 				bowarrowselectbuttons[2].SetActive(true);
 				bowarrowselectbuttons[3].SetActive(false);
 				bowarrowselectbuttons[4].SetActive(false);
-				if (current2 == PlayerPrefs.GetInt("bowarrowpref"))
+				if (currentbow == PlayerPrefs.GetInt("bowarrowpref"))
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				}
@@ -632,7 +632,7 @@ public class Selectscript : MonoBehaviour
 				bowarrowselectbuttons[2].SetActive(false);
 				bowarrowselectbuttons[3].SetActive(true);
 				bowarrowselectbuttons[4].SetActive(false);
-				if (current2 == PlayerPrefs.GetInt("bowarrowpref"))
+				if (currentbow == PlayerPrefs.GetInt("bowarrowpref"))
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				}
@@ -649,7 +649,7 @@ public class Selectscript : MonoBehaviour
 				bowarrowselectbuttons[2].SetActive(false);
 				bowarrowselectbuttons[3].SetActive(false);
 				bowarrowselectbuttons[4].SetActive(true);
-				if (current2 == PlayerPrefs.GetInt("bowarrowpref"))
+				if (currentbow == PlayerPrefs.GetInt("bowarrowpref"))
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				}
@@ -670,8 +670,8 @@ public class Selectscript : MonoBehaviour
 	/// </summary>
 	public void Rightbutton_bow()
 	{
-		current2++;
-		switch (current2)
+		currentbow++;
+		switch (currentbow)
 		{
 			case 1:
 				bowarrowselectbuttons[0].SetActive(true);
@@ -679,7 +679,7 @@ public class Selectscript : MonoBehaviour
 				bowarrowselectbuttons[2].SetActive(false);
 				bowarrowselectbuttons[3].SetActive(false);
 				bowarrowselectbuttons[4].SetActive(false);
-				if (current2 == PlayerPrefs.GetInt("bowarrowpref"))
+				if (currentbow == PlayerPrefs.GetInt("bowarrowpref"))
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				}
@@ -696,7 +696,7 @@ public class Selectscript : MonoBehaviour
 				bowarrowselectbuttons[2].SetActive(false);
 				bowarrowselectbuttons[3].SetActive(false);
 				bowarrowselectbuttons[4].SetActive(false);
-				if (current2 == PlayerPrefs.GetInt("bowarrowpref"))
+				if (currentbow == PlayerPrefs.GetInt("bowarrowpref"))
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				}
@@ -713,7 +713,7 @@ public class Selectscript : MonoBehaviour
 				bowarrowselectbuttons[2].SetActive(true);
 				bowarrowselectbuttons[3].SetActive(false);
 				bowarrowselectbuttons[4].SetActive(false);
-				if (current2 == PlayerPrefs.GetInt("bowarrowpref"))
+				if (currentbow == PlayerPrefs.GetInt("bowarrowpref"))
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				}
@@ -730,7 +730,7 @@ public class Selectscript : MonoBehaviour
 				bowarrowselectbuttons[2].SetActive(false);
 				bowarrowselectbuttons[3].SetActive(true);
 				bowarrowselectbuttons[4].SetActive(false);
-				if (current2 == PlayerPrefs.GetInt("bowarrowpref"))
+				if (currentbow == PlayerPrefs.GetInt("bowarrowpref"))
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				}
@@ -747,7 +747,7 @@ public class Selectscript : MonoBehaviour
 				bowarrowselectbuttons[2].SetActive(false);
 				bowarrowselectbuttons[3].SetActive(false);
 				bowarrowselectbuttons[4].SetActive(true);
-				if (current2 == PlayerPrefs.GetInt("bowarrowpref"))
+				if (currentbow == PlayerPrefs.GetInt("bowarrowpref"))
 				{
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 				}
@@ -756,7 +756,7 @@ public class Selectscript : MonoBehaviour
 					selectglowbow.GetComponent<Image>().color = new Color32(255, 255, 255, 0);
 				}
 				bowLeft.interactable = true;
-				// At the last set bowright is disabled, which keeps current2 at 5 or below.
+				// At the last set bowright is disabled, which keeps currentbow at 5 or below.
 				bowright.interactable = false;
 				break;
 		}
