@@ -5,7 +5,7 @@ public class RisingText : MonoBehaviour {
 	
 	// Defaults for a text that nobody sets up: it rises 1 unit a second and fades over 2 seconds.
 	// setup replaces them, and Start, which runs later, leaves them as they are.
-	Vector3 crds_delta = new Vector3(0, 1, 0);
+	Vector3 velocity = new Vector3(0, 1, 0);
 	float alpha;
 	float life_loss = 0.5f;
 	Camera cam;
@@ -19,7 +19,7 @@ public class RisingText : MonoBehaviour {
 	{
 		GetComponent<TextMesh>().text = points.ToString ();
 		life_loss = 1 / duration;
-		crds_delta = new Vector3(0, rise_speed, 0);
+		velocity = new Vector3(0, rise_speed, 0);
 	}
 
 	void Start () {
@@ -29,7 +29,7 @@ public class RisingText : MonoBehaviour {
 	}
 	
 	void Update () {
-		transform.Translate(crds_delta * Time.deltaTime);
+		transform.Translate(velocity * Time.deltaTime);
 
 		// Alpha falls linearly. With life_loss 0.5, alpha goes from 1 to 0 in 2 seconds.
 		alpha -= Time.deltaTime * life_loss;
